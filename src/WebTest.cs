@@ -123,21 +123,27 @@ namespace Combobox
 			// strategy switched, so that items outside the visible part of the list still come
 			// back as proxies that can be tested and selected. An item matches only when it
 			// contains the text held in value and its automation id is "content".
-			foreach (RadComboBoxItem item in this.Pages.SilverlightApplication2.SilverlightApp.ComboRadcombobox.ItemElements)
+			try
 			{
-				// find item containeing value to select on current coded step
-				if (item.Find.ByTextContent(value) != null && 
-					item.AutomationId.Equals("content"))
-				{ 
-					// select radcombobox item with value
-					item.Select();
-					// The strategy saved before the loop is put back right after the selection, so
-					// later searches in this app use the strategy they had before this step.
-					app.Find.Strategy = f;
-					// Only the first matching item is selected. Later items are not examined, even
-					// if they would also match.
-					break;
+				foreach (RadComboBoxItem item in this.Pages.SilverlightApplication2.SilverlightApp.ComboRadcombobox.ItemElements)
+				{
+					// find item containeing value to select on current coded step
+					if (item.Find.ByTextContent(value) != null && 
+						item.AutomationId.Equals("content"))
+					{ 
+						// select radcombobox item with value
+						item.Select();
+						// Only the first matching item is selected. Later items are not examined, even
+						// if they would also match.
+						break;
+					}
 				}
+			}
+			finally
+			{
+				// The strategy saved before the loop is put back whether or not an item matched,
+				// so later searches in this app use the strategy they had before this step.
+				app.Find.Strategy = f;
 			}
 
             #endregion

@@ -40,13 +40,15 @@ namespace Combobox.Tests
         }
 
         [Fact]
-        public void WebTestSelectsNothingWhenNoContentItemHoldsTheValue()
+        public void WebTestSelectsNothingWhenNoContentItemHoldsTheValueAndRestoresTheStrategy()
         {
             WebTest test = Navigate("Content=\"new 4\" Visibility", "Content=\"new 5\" Visibility");
+            FindStrategy before = SilverlightAppFinder.SilverlightApps(test.ActiveBrowser)[0].Find.Strategy;
 
             test.WebTest_CodedStep();
 
             Assert.Null(test.Pages.SilverlightApplication2.SilverlightApp.ComboRadcombobox.SelectedItem);
+            Assert.Equal(before, SilverlightAppFinder.SilverlightApps(test.ActiveBrowser)[0].Find.Strategy);
         }
 
         [Fact]
