@@ -114,7 +114,7 @@ namespace Combobox
 			this.Pages.SilverlightApplication2.SilverlightApp.ComboRadcombobox.ToggleDropDown();
 
 			//Storing Silverlight app find strategy to use for the next search
-			FindStrategy f = app.Find.Strategy;
+			FindStrategy savedStrategy = app.Find.Strategy;
 
 			//Use a find strategy that also returns elements not visible
 			app.Find.Strategy = FindStrategy.WhenNotVisibleReturnElementProxy;
@@ -127,7 +127,7 @@ namespace Combobox
 			{
 				foreach (RadComboBoxItem item in this.Pages.SilverlightApplication2.SilverlightApp.ComboRadcombobox.ItemElements)
 				{
-					// find item containeing value to select on current coded step
+					// find item containing value to select on current coded step
 					if (item.Find.ByTextContent(value) != null && 
 						item.AutomationId.Equals("content"))
 					{ 
@@ -143,7 +143,7 @@ namespace Combobox
 			{
 				// The strategy saved before the loop is put back whether or not an item matched,
 				// so later searches in this app use the strategy they had before this step.
-				app.Find.Strategy = f;
+				app.Find.Strategy = savedStrategy;
 			}
 
             #endregion
